@@ -19,6 +19,10 @@ public class Program
         string line;
         while (!Application.quit && (line = Console.ReadLine()) != null)
         {
+            if (line.Trim() == "")
+            {
+                continue;
+            }
             try
             {
                 Command(line.Split(' ', StringSplitOptions.RemoveEmptyEntries));
