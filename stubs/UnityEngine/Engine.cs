@@ -82,7 +82,7 @@ namespace UnityEngine
 
         internal static IEnumerable<Collider2D> Colliders()
         {
-            return Live<Collider2D>().Where(box => box.enabled && !box.destroyed);
+            return Live<Collider2D>().Where(box => box.enabled);
         }
 
         // Boxes that overlap or touch are in contact; each pair gets Enter, Stay each frame, then Exit.

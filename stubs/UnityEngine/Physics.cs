@@ -14,18 +14,6 @@ namespace UnityEngine
     {
         public bool isTrigger;
         public Vector2 size = new Vector2(1, 1);
-
-        internal bool Crosses(float start, float delta, float centre, float half, ref float enter, ref float leave)
-        {
-            if (delta == 0f)
-            {
-                return Math.Abs(start - centre) <= half;
-            }
-            float a = (centre - half - start) / delta, b = (centre + half - start) / delta;
-            enter = Math.Max(enter, Math.Min(a, b));
-            leave = Math.Min(leave, Math.Max(a, b));
-            return enter <= leave;
-        }
     }
 
     public class Collision2D
@@ -47,13 +35,26 @@ namespace UnityEngine
                 Vector3 centre = box.transform.position;
                 float enter = 0f, leave = 1f;
                 if ((layerMask & (1 << box.gameObject.layer)) != 0
-                    && box.Crosses(start.x, end.x - start.x, centre.x, box.size.x / 2, ref enter, ref leave)
-                    && box.Crosses(start.y, end.y - start.y, centre.y, box.size.y / 2, ref enter, ref leave))
+                    && Crosses(start.x, end.x - start.x, centre.x, box.size.x / 2, ref enter, ref leave)
+                    && Crosses(start.y, end.y - start.y, centre.y, box.size.y / 2, ref enter, ref leave))
                 {
                     return true;
                 }
             }
             return false;
+        }
+
+        // Narrows the part of the segment inside the box along one axis; false once none is left.
+        private static bool Crosses(float start, float delta, float centre, float half, ref float enter, ref float leave)
+        {
+            if (delta == 0f)
+            {
+                return Math.Abs(start - centre) <= half;
+            }
+            float a = (centre - half - start) / delta, b = (centre + half - start) / delta;
+            enter = Math.Max(enter, Math.Min(a, b));
+            leave = Math.Min(leave, Math.Max(a, b));
+            return enter <= leave;
         }
     }
 
