@@ -45,11 +45,10 @@ public class Checknamorhoa : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // While setmotlan holds, Update shows the pair opposite to the Delay choice and runs every
-        // frame, overriding it.
+        // While setmotlan holds, Update shows the pair every frame as Delay does.
         if (setmotlan)
         {
-            if (ControlPlayer.intance.isbig)
+            if (!ControlPlayer.intance.isbig)
             {
                 Trung.gameObject.SetActive(true);
                 Hoa.gameObject.SetActive(false);
@@ -58,7 +57,7 @@ public class Checknamorhoa : MonoBehaviour
 
         if(setmotlan)
         {
-            if (!ControlPlayer.intance.isbig)
+            if (ControlPlayer.intance.isbig)
             {
                 Trung.gameObject.SetActive(false);
                 Hoa.gameObject.SetActive(true);

@@ -150,7 +150,7 @@ public class MoveEmnemy1 : MonoBehaviour
                     {
 
                         localScale.x = 1f;
-                        moveVelocity = -speed;
+                        moveVelocity = speed;
                         transform.localScale = localScale;
                     }
                 }
@@ -160,7 +160,7 @@ public class MoveEmnemy1 : MonoBehaviour
                     {
 
                         localScale.x = -1f;
-                        moveVelocity = speed;
+                        moveVelocity = -speed;
                         transform.localScale = localScale;
                     }
                 }
@@ -201,9 +201,7 @@ public class MoveEmnemy1 : MonoBehaviour
         }
         if (gameObject.tag == "ocsenphahuy")
         {
-            // Reads the shared PlusOcsen.instance, not this object's own component as
-            // OnCollisionEnter2D does.
-            if (!PlusOcsen.instance.isocsenphahuy)
+            if (!gameObject.GetComponent<PlusOcsen>().isocsenphahuy)
             {
                 Vector3 localScale = transform.localScale;
                 if (coll.gameObject.transform.position.x < gameObject.transform.position.x)
@@ -243,7 +241,7 @@ public class MoveEmnemy1 : MonoBehaviour
                     if (coll.gameObject.transform.position.y > gameObject.transform.position.y - 0.1f)
                     {
 
-                        localScale.x = -1f;
+                        localScale.x = 1f;
                         moveVelocity = speed;
                         transform.localScale = localScale;
                     }
@@ -253,7 +251,7 @@ public class MoveEmnemy1 : MonoBehaviour
                     if (coll.gameObject.transform.position.y > gameObject.transform.position.y - 0.1f)
                     {
 
-                        localScale.x = 1f;
+                        localScale.x = -1f;
                         moveVelocity = -speed;
                         transform.localScale = localScale;
                     }

@@ -5,11 +5,5 @@ using UnityEngine;
 /// </summary>
 public class PlusOcsen : MonoBehaviour
 {
-    public static PlusOcsen instance;
     public bool isocsenphahuy;
-
-    void Awake()
-    {
-        instance = this;
-    }
 }

@@ -81,16 +81,14 @@ public class LevelTests : GameTest
     {
         Run(49);
         Assert.True(Find(trung).activeSelf && !Find(hoa).activeSelf);
-        Run(1);
-        Assert.True(!Find(trung).activeSelf && Find(hoa).activeSelf);
         ControlPlayer.intance.isbig = true;
         Run(1);
-        Assert.True(Find(trung).activeSelf && !Find(hoa).activeSelf);
+        Assert.True(!Find(trung).activeSelf && Find(hoa).activeSelf);
         Move("Player", At(block).x, 1);
         Run(1);
         ControlPlayer.intance.isbig = false;
         Run(5);
-        Assert.True(Find(trung).activeSelf && !Find(hoa).activeSelf);
+        Assert.True(!Find(trung).activeSelf && Find(hoa).activeSelf);
     }
 
     [Theory]
@@ -156,11 +154,12 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void SnailSkipsLedgesWhileIsocsenphahuy()
+    public void SnailSkipsLedgesAndTurnsByItsOwnIsocsenphahuy()
     {
+        new GameObject("Ocsen2").AddComponent<PlusOcsen>();
         Get<PlusOcsen>("Ocsen").isocsenphahuy = true;
-        Run(250);
-        Assert.True(At("Ocsen").x > 4.5f);
+        Run(300);
+        Assert.True(At("Ocsen").x > 5.5f);
     }
 
     [Fact]
@@ -180,11 +179,10 @@ public class LevelTests : GameTest
         Find("Wall2").tag = "Sat";
         Move("Wall2", At("Enemy1").x + 1, 1);
         Run(1);
-        Assert.Equal(1, move.moveVelocity);
-        Assert.Equal(-1, Find("Enemy1").transform.localScale.x);
+        Assert.Equal(-1, move.moveVelocity);
         Run(1);
         Assert.Equal(-1, move.moveVelocity);
-        Assert.Equal(1, Find("Enemy1").transform.localScale.x);
+        Assert.Equal(-1, Find("Enemy1").transform.localScale.x);
     }
 
     [Fact]
