@@ -120,14 +120,14 @@ public class CanvasStart : MonoBehaviour
     /// <summary>
     /// Each slider change is saved immediately, so the value holds even if the app quits.
     /// </summary>
-    public void SetdataSFX(Slider getvavue) 
+    public void SetdataSFX(Slider slider) 
     {
-        PlayerPrefs.SetFloat("sfx", getvavue.value);
+        PlayerPrefs.SetFloat("sfx", slider.value);
         PlayerPrefs.Save();
     }
-    public void SetdataMFX(Slider getvavue)
+    public void SetdataMFX(Slider slider)
     {
-        PlayerPrefs.SetFloat("mfx", getvavue.value);
+        PlayerPrefs.SetFloat("mfx", slider.value);
         PlayerPrefs.Save();
     }
 
